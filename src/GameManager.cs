@@ -59,6 +59,8 @@ public class GameManager : MonoBehaviour
 	void Start () 
 	{
 		scorecounter=0;
+		Constants.isgameover=false;
+		Constants.Isgamepaused=false;
 		timeperlevel=new int[]{60,50,60,60,80 ,160,180,200,220,240};
 		
 		// Only five entries while timeperlevel has ten, so the enemy count runs out on the sixth
@@ -186,8 +188,8 @@ public class GameManager : MonoBehaviour
 				{
 					scoreSource.audio.PlayOneShot(pointsound);
 				}
-				pointcounter.text = scorecounter.ToString();
 				scorecounter= scorecounter+1;
+				pointcounter.text = scorecounter.ToString();
 			}
 
 			
@@ -216,7 +218,7 @@ public class GameManager : MonoBehaviour
 				": " + ( PlayerPrefs.GetInt("Seconds")%60).ToString() + " Sec";
 		
 		game_over_dialog.transform.GetChild(0).GetChild(1).GetComponent<Text>().text =
-			PlayerPrefs.GetInt("Total_kills").ToString() ;
+			Constants.totalenemieskilled.ToString() ;
 	}
 
 	public void Resume_buttonclick()
