@@ -186,7 +186,7 @@ public class GameManager : MonoBehaviour
 			{
 				if(!scoreSource.isPlaying)
 				{
-					scoreSource.audio.PlayOneShot(pointsound);
+					scoreSource.PlayOneShot(pointsound);
 				}
 				scorecounter= scorecounter+1;
 				pointcounter.text = scorecounter.ToString();
@@ -229,7 +229,7 @@ public class GameManager : MonoBehaviour
 		
 		game_pause_dialog.SetActive(false);
 		
-		click_source.audio.PlayOneShot(button_clicksound);
+		click_source.PlayOneShot(button_clicksound);
 		
 		// Restarts the battle loop stopped on pause, and adds the paused span to the timer so it
 		// is not counted.
@@ -254,7 +254,7 @@ public class GameManager : MonoBehaviour
 		}
 	
 
-		click_source.audio.PlayOneShot(button_clicksound);
+		click_source.PlayOneShot(button_clicksound);
 		Application.LoadLevel(Application.loadedLevel);
 	}
 
@@ -268,7 +268,7 @@ public class GameManager : MonoBehaviour
 		}
 
 
-		click_source.audio.PlayOneShot(button_clicksound);
+		click_source.PlayOneShot(button_clicksound);
 		// Assumes the next build index is the next level; the next-level button is hidden from
 		// index 7 on.
 		Application.LoadLevel(Application.loadedLevel+1);
@@ -276,7 +276,7 @@ public class GameManager : MonoBehaviour
 	
 	public void Mainmenu_buttonClick()
 	{
-		click_source.audio.PlayOneShot(button_clicksound);
+		click_source.PlayOneShot(button_clicksound);
 		Application.LoadLevel(0);
 	}
 
@@ -288,7 +288,7 @@ public class GameManager : MonoBehaviour
 		game_pause_dialog.SetActive(true);
 		battlesource.Stop();
 		gametimer.Pause_time();
-		click_source.audio.PlayOneShot(button_clicksound);
+		click_source.PlayOneShot(button_clicksound);
 		
 		if(Application.platform == RuntimePlatform.Android)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which is not rebuilt here: only the members that the game's scripts
-// and the example start call. It draws nothing and plays no sound; Engine is the host's side of it,
-// the scene's objects and a frame loop that the host drives.
+// and the example start call. It draws nothing and plays no sound: an AudioSource only keeps whether
+// it plays. Engine is the host's side of it, the scene's objects and a frame loop that the host drives.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -176,6 +176,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
+		public float length;
 	}
 
 	public class Sprite : Object
@@ -193,20 +194,26 @@ namespace UnityEngine
 		public bool loop;
 		public float volume;
 		public AudioRolloffMode rolloffMode;
-		public bool isPlaying { get; private set; }
+		// How many one-shots were started on this source.
+		public int oneShots;
+		bool playing;
+		float oneShotEnd;
+		public bool isPlaying => playing || Time.timeSinceLevelLoad < oneShotEnd;
 
 		public void Play()
 		{
-			isPlaying = true;
+			playing = true;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
+			playing = false;
 		}
 
 		public void PlayOneShot(AudioClip clip)
 		{
+			oneShots++;
+			oneShotEnd = Time.timeSinceLevelLoad + clip.length;
 		}
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)

@@ -61,10 +61,13 @@ public class GameTests
 		Start("3 Rifle");
 		Constants.gunpoints = 5;
 		Assert.Contains("kills 3 | paused False | over False", Do("wait 1", "kill", "kill", "kill"));
+		Program.Manager().pointsound.length = 1;
 		Assert.Contains("kills 4 | paused False | over True | 0: 1 Sec 4 | next True | levels 2", Do("kill", "wait 2"));
 		GameManager gm = Program.Manager();
 		Assert.Same(gm.gameCompleteimage, gm.game_over_dialog.GetComponent<Image>().sprite);
 		Assert.Equal("5", gm.pointcounter.text);
+		// The 1 s point sound plays once while the 5 points count up in 0.5 s.
+		Assert.Equal(1, GameObject.Find("Main Camera").GetComponents<AudioSource>().Sum(s => s.oneShots));
 		Assert.Equal(1, Logged("Chartboost showInterstitial Default"));
 		Assert.False(Music());
 
@@ -93,6 +96,8 @@ public class GameTests
 		Assert.True(EnemiesAct());
 		Assert.True(Music());
 		Assert.Equal(1, Logged("AdMob HideBannerAd"));
+		// The two clicks play on their own source, not at the battle loop's volume.
+		Assert.Equal(0, GameObject.Find("Main Camera").GetComponent<AudioSource>().oneShots);
 	}
 
 	[Fact]
