@@ -14,7 +14,7 @@ public class GameTimer : MonoBehaviour
 	
 	private GameObject timer_text;
 	
-	private int temp;
+	private int remaining_time;
 	void Start () 
 	{
 		
@@ -29,10 +29,10 @@ public class GameTimer : MonoBehaviour
 	
 		
 		// Shows the remaining seconds worked out last frame, so the display lags one frame.
-		timer_text.GetComponent<Text>().text = (temp/60).ToString()+": "+(temp % 60).ToString();
+		timer_text.GetComponent<Text>().text = (remaining_time/60).ToString()+": "+(remaining_time % 60).ToString();
 			
 
-			temp = GameManager.timeperlevel[Application.loadedLevel-3] - (int)current_time;
+			remaining_time = GameManager.timeperlevel[Application.loadedLevel-3] - (int)current_time;
 			// Elapsed time is stored every frame and read by GameManager for the game-over dialog.
 			PlayerPrefs.SetInt("Seconds",(int)current_time);
 
