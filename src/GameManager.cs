@@ -111,16 +111,16 @@ public class GameManager : MonoBehaviour
 	{
 		if(!Constants.isgameover&& !Constants.Isgamepaused)
 		{
-		GameObject[] go =GameObject.FindGameObjectsWithTag("Enemies");
+		GameObject[] enemies =GameObject.FindGameObjectsWithTag("Enemies");
 	
 		
 
 		// Kills are derived as the level's enemy count minus enemies still tagged "Enemies", e.g.
 		// 4 - 1 = 3; an enemy never spawned counts as killed.
-		text_kill.text =  (enemiesperlevel[Application.loadedLevel -3]-go.Length).ToString()	;
-		Constants.totalenemieskilled=enemiesperlevel[Application.loadedLevel -3]-go.Length;
+		text_kill.text =  (enemiesperlevel[Application.loadedLevel -3]-enemies.Length).ToString()	;
+		Constants.totalenemieskilled=enemiesperlevel[Application.loadedLevel -3]-enemies.Length;
 
-			if(go.Length == 0)
+			if(enemies.Length == 0)
 			{
 				game_over_dialog.SetActive(true);
 				
