@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of shared/JOBS.md, run through the example's scene builder, frames and clicks.
+// Plays the levels and calls the ads through the example's scene builder, frames and clicks.
 public class GameTests
 {
 	static StringWriter log;
